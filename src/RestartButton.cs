@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class RestartButton : MonoBehaviour
+{
+  
+	void Clicked ()
+	{
+		Application.LoadLevel(Application.loadedLevel);
+	}
+}
