@@ -48,24 +48,24 @@ public class BallThrower : MonoBehaviour
 		if (aTouch && curCoolDown <= 0)
 		{
 			curCoolDown = 1;
-			RaycastHit hS;
-			if (Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(aPos.x, aPos.y, 1)), out hS, 1000))
+			RaycastHit hit;
+			if (Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(aPos.x, aPos.y, 1)), out hit, 1000))
 			{
 				// Button hits, and any hit once shots run out, go to Clicked instead, so menus
 				// still work with no shots left.
-				if (hS.collider.tag != "button" && shotsLeft > 0)
+				if (hit.collider.tag != "button" && shotsLeft > 0)
 				{
 					shotsLeft--;
 					// The spawn point is 5 units ahead of the camera.
-					GameObject temp = Instantiate(ball, Camera.main.transform.position + Camera.main.transform.forward * 5, Camera.main.transform.rotation) as GameObject;
-					temp.transform.LookAt(hS.point);
+					GameObject thrownBall = Instantiate(ball, Camera.main.transform.position + Camera.main.transform.forward * 5, Camera.main.transform.rotation) as GameObject;
+					thrownBall.transform.LookAt(hit.point);
 					// Scaling the force by mass gives the same launch speed whatever the ball
 					// prefab's mass.
-					temp.rigidbody.AddForce(temp.transform.forward * temp.rigidbody.mass * 3000);
+					thrownBall.rigidbody.AddForce(thrownBall.transform.forward * thrownBall.rigidbody.mass * 3000);
 				}
 				else
 				{
-					hS.collider.SendMessageUpwards("Clicked", SendMessageOptions.DontRequireReceiver);
+					hit.collider.SendMessageUpwards("Clicked", SendMessageOptions.DontRequireReceiver);
 				}
 			}
 		}
