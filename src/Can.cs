@@ -23,8 +23,7 @@ public class Can : MonoBehaviour
 			if (down == false)
 			{
 				down = true;
-				GameObject temp = GameObject.Find("__Master__");
-				temp.SendMessageUpwards("CanDown", SendMessageOptions.DontRequireReceiver);
+				GameObject.Find("__Master__").SendMessageUpwards("CanDown", SendMessageOptions.DontRequireReceiver);
 			}
 		}
 	}
